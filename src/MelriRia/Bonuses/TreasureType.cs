@@ -1,0 +1,6 @@
+namespace MelriRia.Bonuses
+{
+	public enum TreasureType
+	{
+	}
+}

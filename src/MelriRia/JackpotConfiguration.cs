@@ -1,0 +1,7 @@
+namespace MelriRia
+{
+	public class JackpotConfiguration
+	{
+		public bool hasJackpot;
+	}
+}

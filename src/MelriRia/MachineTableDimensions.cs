@@ -1,0 +1,8 @@
+namespace MelriRia
+{
+	public class MachineTableDimensions
+	{
+		public int numOfColumns;
+		public int numOfRows;
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Holds the machine's symbol kinds.
+/// </summary>
+public class OddsData
+{
+	public enum SYMBOLS
+	{
+	}
+}
