@@ -25,6 +25,23 @@ public class ReelMachineTests : SceneTest
             }
     }
 
+    // A machine showing the first result, with the second loaded and the strips populated.
+    static ReelSystem Prepared(int tallHeight)
+    {
+        ReelSystem machine = ExampleScene.BuildMachine(tallHeight);
+        machine.showSymbols(first);
+        machine.loadSymbols(second);
+        machine.populateAllStrips();
+        return machine;
+    }
+
+    static void Collect(ReelSystem machine)
+    {
+        machine.removeSymbolsBelowCollection();
+        machine.resetCollection();
+        machine.ResetReelsPosition();
+    }
+
     [Fact]
     public void ShowsResultTopFirstAndFinishesTallSymbolCutAtTop()
     {
@@ -42,10 +59,7 @@ public class ReelMachineTests : SceneTest
     [Fact]
     public void PreparesAndCollectsSpinOfOneRowSymbols()
     {
-        ReelSystem machine = ExampleScene.BuildMachine(1);
-        machine.showSymbols(first);
-        machine.loadSymbols(second);
-        machine.populateAllStrips();
+        ReelSystem machine = Prepared(1);
 
         AssertWindowShows(machine, second, N);
         foreach (Reel reel in machine.reelsList)
@@ -56,9 +70,7 @@ public class ReelMachineTests : SceneTest
             Assert.Equal(first.identifiers[reel.reelNumber], bottom);
         }
 
-        machine.removeSymbolsBelowCollection();
-        machine.resetCollection();
-        machine.ResetReelsPosition();
+        Collect(machine);
         AssertWindowShows(machine, second, 0);
         Assert.All(machine.reelsList, reel => Assert.Equal(R, reel.GetComponentsInChildren<Symbol>().Length));
         Assert.All(machine.reelsList, reel => Assert.Empty(reel.stripList));
@@ -67,10 +79,7 @@ public class ReelMachineTests : SceneTest
     [Fact]
     public void PreparesSpinWithTallSymbolUncutAtWindowEdges()
     {
-        ReelSystem machine = ExampleScene.BuildMachine(3);
-        machine.showSymbols(first);
-        machine.loadSymbols(second);
-        machine.populateAllStrips();
+        ReelSystem machine = Prepared(3);
 
         AssertWindowShows(machine, second, N);
         foreach (Reel reel in machine.reelsList)
@@ -85,9 +94,7 @@ public class ReelMachineTests : SceneTest
             }
         }
 
-        machine.removeSymbolsBelowCollection();
-        machine.resetCollection();
-        machine.ResetReelsPosition();
+        Collect(machine);
         machine.loadSymbols(first);
         machine.populateAllStrips();
         // The two kept above the window stand in the next strip: every row is filled once.
