@@ -93,9 +93,7 @@ namespace MelriRia
 			{
 				Reel reelToUse = reelsList [i];
 				Reel previousReel = null;
-				// The previous reel is passed only from the third column on; columns 0 and 1 both
-				// get null.
-				if (1 < i) 
+				if (0 < i) 
 				{
 					previousReel = reelsList[i - 1];
 				}
