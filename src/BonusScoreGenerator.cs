@@ -11,6 +11,6 @@ public class BonusScoreGenerator {
     public int GenerateBonusScore(){
         // Int Range excludes its max. With denomination 10 it picks 8 to 61, giving scores from 80
         // to 610 in steps of 10.
-        return UnityEngine.Random.Range((int)Mathf.Ceil((float)MIN_SCORE_MULTIPLYIER/(float)_lowestBonusDenomination), MAX_SCORE_MULTIPLYIER/_lowestBonusDenomination) *_lowestBonusDenomination;
+        return UnityEngine.Random.Range((int)Mathf.Ceil((float)MIN_SCORE_MULTIPLYIER/_lowestBonusDenomination), MAX_SCORE_MULTIPLYIER/_lowestBonusDenomination) *_lowestBonusDenomination;
     }
 }
