@@ -359,10 +359,9 @@ namespace MelriRia
 				SymbolDimensions currentSymbolDimension = null;
 				List<string> currentSpriteNames = null;
 
-				List<Symbol> symbolsAdded = new List<Symbol>( reelToPopulate.symbolsAboveStrip);
 				// The bottom count is what is left after the reel's own symbols and those kept
 				// above it from the last fill.
-				int numOfSymbolsAddedOnBottom = numOfAddedSymbols - reelToPopulate.symbolList.Count - symbolsAdded.Count;
+				int numOfSymbolsAddedOnBottom = numOfAddedSymbols - reelToPopulate.symbolList.Count - reelToPopulate.symbolsAboveStrip.Count;
 
 				weightedResults = populateLogicStripV2 (stripIndex, numOfSymbolsAddedOnBottom, numOfSymbolsAddedOnTop, results);
 
@@ -468,7 +467,6 @@ namespace MelriRia
 		public SymbolDimensions[] populateLogicStripV2(int stripIndex, 
 			int numOfAddedSymbolsBottom, int numOfAddedSymbolsTop, string[] results)
 		{
-			int topSymbolsAdded = numOfAddedSymbolsTop;
 			int symbolsStillInReel = getNumOfSymbolsInReel(stripIndex);
 
 			int numOfAddedSymbolsTotal= symbolsStillInReel + numOfAddedSymbolsBottom + numOfAddedSymbolsTop;
@@ -516,7 +514,7 @@ namespace MelriRia
 			counter = 0;
 
 			// Scans upward from twice the top count to extend tall symbols into the top slots.
-			int copyFromHereIndex = numOfAddedSymbolsTop + topSymbolsAdded;
+			int copyFromHereIndex = 2 * numOfAddedSymbolsTop;
 			for (int i = copyFromHereIndex; 0 <= i; i--)
 			{
 				SymbolDimensions currentItem = logicStrip [i];
