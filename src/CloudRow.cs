@@ -14,16 +14,16 @@ public class CloudRow : MonoBehaviour {
     void Awake () {
         // Clouds are collected once here, so clouds added later are never wired or toggled.
         _myClouds = GetComponentsInChildren<Cloud> ();
-        foreach (var t in _myClouds) {
-            t.onCloudPress += OnCloudPressed;
+        foreach (var cloud in _myClouds) {
+            cloud.onCloudPress += OnCloudPressed;
         }
     }
     
     private void OnCloudPressed (Cloud pressedCloud)
     { 
-        foreach (var t in _myClouds) {
-            if (t != pressedCloud) {
-                t.Disable();
+        foreach (var cloud in _myClouds) {
+            if (cloud != pressedCloud) {
+                cloud.Disable();
             }
         }
         // The pressed cloud is disabled too, so the row takes one choice until Enable is called.
@@ -41,14 +41,14 @@ public class CloudRow : MonoBehaviour {
     }
 	
     public void Enable () {
-        foreach (var t in _myClouds) {
-            t.Enable ();
+        foreach (var cloud in _myClouds) {
+            cloud.Enable ();
         }
     }
     
     public void Disable () {
-        foreach (var t in _myClouds) {
-            t.Disable ();
+        foreach (var cloud in _myClouds) {
+            cloud.Disable ();
         }
     }
 
@@ -61,8 +61,8 @@ public class CloudRow : MonoBehaviour {
     }
     
     public void ShowSelected (bool isEnabled) {
-        foreach (var t in _myClouds) {
-            t.ShowSelected (isEnabled);
+        foreach (var cloud in _myClouds) {
+            cloud.ShowSelected (isEnabled);
         }
     }
 	
