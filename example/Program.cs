@@ -1,4 +1,4 @@
-// The start: plays the engine's part for one scene on the stand-ins in stubs/ (builds the objects
+// The example: plays the engine's part for one scene on the stand-ins in stubs/ (builds the objects
 // and their scene fields, runs frames, delivers a press) and runs the game's reel machine and rate
 // window.
 using System;
@@ -41,7 +41,7 @@ static void Print(string step, ReelSystem machine)
         + "; symbols on each reel: " + string.Join(" ", machine.reelsList.Select(reel => reel.GetComponentsInChildren<Symbol>().Length)));
 }
 
-/// <summary>The scene that the start builds, as the engine's scene would hold it.</summary>
+/// <summary>The scene that the example builds, as the engine's scene would hold it.</summary>
 public static class ExampleScene
 {
     public const int Rows = 3;
